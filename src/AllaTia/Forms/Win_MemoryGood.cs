@@ -1,4 +1,4 @@
-using IxraDor;
+using RahTarazu;
 using System;
 using System.ComponentModel;
 using System.Drawing;
