@@ -35,16 +35,14 @@ namespace ScaleStandIn
 
         static void Main(string[] args)
         {
-            var Threads = args.Select(int.Parse).Select(Port =>
+            // Each port is served on a thread of its own, which keeps the program running.
+            foreach (int Port in args.Select(int.Parse))
             {
                 var Listener = new TcpListener(IPAddress.Loopback, Port);
                 Listener.Start();
                 Console.WriteLine("scale stand-in listening on 127.0.0.1:" + Port);
-                var Thread = new Thread(() => Serve(Listener, Port));
-                Thread.Start();
-                return Thread;
-            }).ToList();
-            Threads.ForEach(t => t.Join());
+                new Thread(() => Serve(Listener, Port)).Start();
+            }
         }
 
         static void Serve(TcpListener Listener, int Port)
