@@ -30,11 +30,12 @@ namespace AllaTia
         /// Parts are not zero-padded: 9:05:03 gives "9:5:3".
         /// </summary>
         public static string GetHourNow(bool HasSecond, bool HasMilliSecond) {
-            string ReturnValue = DateTime.Now.Hour.ToString() + ":" + DateTime.Now.Minute.ToString();
+            DateTime Now = DateTime.Now;
+            string ReturnValue = Now.Hour.ToString() + ":" + Now.Minute.ToString();
             if (HasSecond) {
-                ReturnValue += ":" + DateTime.Now.Second.ToString();
+                ReturnValue += ":" + Now.Second.ToString();
                 if (HasMilliSecond)
-                    ReturnValue += ":" + DateTime.Now.Millisecond.ToString();
+                    ReturnValue += ":" + Now.Millisecond.ToString();
             }
             return ReturnValue;
         }
@@ -334,7 +335,7 @@ namespace AllaTia
             if (GoodName.Trim().Length > 15)
             {
                 int RemoveValue = GoodName.Trim().Length - 15;
-                GoodName = RemoveLastChar(GoodName, RemoveValue);
+                GoodName = RemoveLastChar(GoodName.Trim(), RemoveValue);
             }
             return GoodName;
         }

@@ -37,27 +37,31 @@ namespace AllaTia.Forms
             try
             {
                 string result = string.Empty;
+                bool success = true;
                 // All four calls always run in this order, whatever earlier ones return; each
                 // Message is appended to one text, so a failed call does not stop the rest.
                 _baseResponseViewModel = RenderScaleInstructions.SetAccessSettingForPlusScale(_HostScaleId, Ch_MainSetting.Checked);
+                success &= _baseResponseViewModel.Success;
                 result += _baseResponseViewModel.Message + "\n\n";
 
                 _baseResponseViewModel = RenderScaleInstructions.SetAccessKeyboardForPlusScale(_HostScaleId, Ch_KeyboardDigitSetting.Checked);
+                success &= _baseResponseViewModel.Success;
                 result += _baseResponseViewModel.Message + "\n\n";
 
                 _baseResponseViewModel = RenderScaleInstructions.SetAccessGoodForPlusScale(_HostScaleId, Ch_GoodMemorySetting.Checked);
+                success &= _baseResponseViewModel.Success;
                 result += _baseResponseViewModel.Message + "\n\n";
 
                 // Report and operation access go to the scale in a single call, so both flags
                 // travel together.
                 _baseResponseViewModel = RenderScaleInstructions.SetAccessReportVOperationForPlusScale(_HostScaleId, Ch_ReportSetting.Checked, Ch_OperationSetting.Checked);
+                success &= _baseResponseViewModel.Success;
                 result += _baseResponseViewModel.Message + "\n";
-                // Always reports Success = true with the joined messages; per-call success flags
-                // are dropped and only the last call's response stays in _baseResponseViewModel.
-                SetAccess?.Invoke(sender, new BaseResponseViewModel { Success = true, Message = result });
-                // The form stays open when the close box is unchecked, so the same settings can be
-                // sent again.
-                if (Ch_ConfirmCloseForm.Checked)
+                // Reports the joined messages, with Success true only when all four calls succeeded.
+                SetAccess?.Invoke(sender, new BaseResponseViewModel { Success = success, Message = result });
+                // The form stays open when a call failed or the close box is unchecked, so the same
+                // settings can be sent again.
+                if (success && Ch_ConfirmCloseForm.Checked)
                 {
                     this.Close();
                 }

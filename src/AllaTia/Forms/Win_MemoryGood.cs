@@ -169,9 +169,10 @@ namespace AllaTia.Forms
         {
             Txt_MemoryNumber.Text = "";
             Txt_GoodName.Text = "";
+            Txt_GoodPrice.Text = "";
 
             Txt_GoodBarcode.Text = "";
-            // The price field and the checkboxes keep their values after a clear.
+            // The checkboxes keep their values after a clear.
             Cmb_GoodState.SelectedIndex = 0;
         }
 
