@@ -221,7 +221,6 @@ namespace AllaTia
         /// </summary>
         public static int convertTimeToNumberFormat(string strTime)
         {
-            int TimeNumber = 0;
             int h = 0;
             int m = 0;
             int s = 0;
@@ -253,7 +252,7 @@ namespace AllaTia
 
                 return (h * 60) + m;
             }
-            catch { return TimeNumber; }
+            catch { return 0; }
         }
 
         /// <summary>
@@ -361,7 +360,7 @@ namespace AllaTia
             // Grams to kilos: "500" gives 0.5.
             _Response.WeightDouble = (Convert.ToDouble(Weight) / 1000);
             //بررسی تعداد کاراکتر مقدار ورودی و تشخیص واحد وزن
-            if (Weight.ToString().Length < 4)
+            if (Weight.Length < 4)
             {
                 // Fewer than four characters means below 1000 grams when there are no leading
                 // zeros.
