@@ -79,7 +79,7 @@ namespace AllaTia.Forms
 
                         GoodUnitPrice = (!Ch_DeleteMemory.Checked) ? int.Parse(Txt_GoodPrice.Text) : 0,
 
-                        GoodStateValue = byte.Parse(Cmb_GoodState.SelectedIndex.ToString()),
+                        GoodStateValue = Convert.ToByte(Cmb_GoodState.SelectedIndex),
 
                         GoodBarcode = Txt_GoodBarcode.Text
 
