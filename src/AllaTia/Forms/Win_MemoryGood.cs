@@ -39,7 +39,7 @@ namespace AllaTia.Forms
 
         private TextBox Txt_GoodBarcode;
 
-        private Label label1;
+        private Label Lb_MemoryCapacityTitle;
 
         private Label Lb_MemoryCapacityScale;
 
@@ -265,7 +265,7 @@ namespace AllaTia.Forms
             Cmb_GoodState = new ComboBox();
             Lb_GoodBarcode = new Label();
             Txt_GoodBarcode = new TextBox();
-            label1 = new Label();
+            Lb_MemoryCapacityTitle = new Label();
             Lb_MemoryCapacityScale = new Label();
             SuspendLayout();
             Ch_ConfirmCloseForm.AutoSize = true;
@@ -381,13 +381,13 @@ namespace AllaTia.Forms
             Txt_GoodBarcode.Size = new Size(214, 21);
             Txt_GoodBarcode.TabIndex = 22;
             Txt_GoodBarcode.KeyPress += new KeyPressEventHandler(Txt_InputNumber_KeyPress);
-            label1.AutoSize = true;
-            label1.Font = new Font("Tahoma", 9.75f);
-            label1.Location = new Point(254, 9);
-            label1.Name = "label1";
-            label1.Size = new Size(128, 16);
-            label1.TabIndex = 23;
-            label1.Text = ":   ظرفیت حافظه ترازو ";
+            Lb_MemoryCapacityTitle.AutoSize = true;
+            Lb_MemoryCapacityTitle.Font = new Font("Tahoma", 9.75f);
+            Lb_MemoryCapacityTitle.Location = new Point(254, 9);
+            Lb_MemoryCapacityTitle.Name = "Lb_MemoryCapacityTitle";
+            Lb_MemoryCapacityTitle.Size = new Size(128, 16);
+            Lb_MemoryCapacityTitle.TabIndex = 23;
+            Lb_MemoryCapacityTitle.Text = ":   ظرفیت حافظه ترازو ";
             Lb_MemoryCapacityScale.AutoSize = true;
             Lb_MemoryCapacityScale.Font = new Font("Tahoma", 9.75f);
             Lb_MemoryCapacityScale.Location = new Point(212, 10);
@@ -398,7 +398,7 @@ namespace AllaTia.Forms
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(385, 430);
             Controls.Add(Lb_MemoryCapacityScale);
-            Controls.Add(label1);
+            Controls.Add(Lb_MemoryCapacityTitle);
             Controls.Add(Txt_GoodBarcode);
             Controls.Add(Lb_GoodBarcode);
             Controls.Add(Cmb_GoodState);
