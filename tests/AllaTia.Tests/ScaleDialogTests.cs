@@ -46,7 +46,7 @@ namespace AllaTia.Tests
                 BaseResponseViewModel Reported = null;
                 Win.SetAccess += (s, r) => Reported = r;
                 Win.Show();
-                Check(Win, "Ch_GoodReportSetting", false);
+                Check(Win, "Ch_ReportSetting", false);
                 Click(Win, "Btn_SaveAccess");
 
                 Assert.Equal(new[] {

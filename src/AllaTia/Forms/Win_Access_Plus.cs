@@ -151,7 +151,7 @@ namespace AllaTia.Forms
             this.Ch_ReportSetting.CheckState = System.Windows.Forms.CheckState.Checked;
             this.Ch_ReportSetting.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Ch_ReportSetting.Location = new System.Drawing.Point(63, 153);
-            this.Ch_ReportSetting.Name = "Ch_GoodReportSetting";
+            this.Ch_ReportSetting.Name = "Ch_ReportSetting";
             this.Ch_ReportSetting.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
             this.Ch_ReportSetting.Size = new System.Drawing.Size(281, 20);
             this.Ch_ReportSetting.TabIndex = 8;
@@ -165,7 +165,7 @@ namespace AllaTia.Forms
             this.Ch_OperationSetting.CheckState = System.Windows.Forms.CheckState.Checked;
             this.Ch_OperationSetting.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Ch_OperationSetting.Location = new System.Drawing.Point(70, 203);
-            this.Ch_OperationSetting.Name = "Ch_GoodOperationSetting";
+            this.Ch_OperationSetting.Name = "Ch_OperationSetting";
             this.Ch_OperationSetting.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
             this.Ch_OperationSetting.Size = new System.Drawing.Size(274, 20);
             this.Ch_OperationSetting.TabIndex = 9;
