@@ -9,7 +9,7 @@ using Xunit;
 namespace AllaTia.Tests
 {
     /// <summary>
-    /// Each job through its dialog, shown and clicked as a user would, against a scale inside the test.
+    /// Each dialog, shown and clicked as a user would, against a scale inside the test.
     /// </summary>
     public class ScaleDialogTests
     {

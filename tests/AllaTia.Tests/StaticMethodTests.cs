@@ -6,7 +6,7 @@ using Xunit;
 namespace AllaTia.Tests
 {
     /// <summary>
-    /// The shared helpers the jobs rest on, with values worked out by hand.
+    /// The shared helpers the dialogs rest on, with values worked out by hand.
     /// </summary>
     public class StaticMethodTests
     {
